@@ -139,17 +139,17 @@ namespace A {
                     }
                     else
                     {
-                        throw new GB("", uri, this.connection.VB, this.connection.UB, ZD.B(10548));
+                        throw new GB("", uri, this.connection?.VB, this.connection?.UB ?? (V)AE.C(4500), ZD.B(10548));
                     }
                     this.connection.D += new C.B(OnConnectionEvent);
 
                     //On connecte sur le serveur
                     this.connection.SB();
                 }
-                catch (Exception)
+                catch (Exception e)
                 {
                     //Gestion des erreurs liées à la reconnexion.
-                    throw new GB("", uri, this.connection.VB, this.connection.UB, this.connection.XB);
+                    throw new GB("", uri, this.connection?.VB, this.connection?.UB ?? (V)AE.C(4500), this.connection?.XB ?? e.Message);
                 }
             }
 
