@@ -135,6 +135,7 @@ namespace A {
                     }
                     else if (scheme != null && MF.B(scheme, ZD.B(10537)))
                     {
+                        this.channelType = (TC)AE.C(4508);
                         this.connection = new DD(url);
                     }
                     else
@@ -183,12 +184,12 @@ namespace A {
                         }
                     }
                     //on "dispatch" l'event
-                    ConnectionChanged(sender, e);
+                    ConnectionChanged?.Invoke(sender, e);
                 }
                 else
                 {
                     //On "dispatch" l'event
-                    ConnectionChanged(sender, e);
+                    ConnectionChanged?.Invoke(sender, e);
                     return;
                 }
             }            

@@ -150,8 +150,8 @@ namespace A {
         }
         /// <summary>
         /// Sends the fields in the URL. On a WebException it maps the status to an error, waits,
-        /// and calls itself again until _retryCount reaches its limit. _retryCount is never reset,
-        /// so retries are shared across all calls on one instance.
+        /// and calls itself again until _retryCount reaches its limit. doHTTPPost resets
+        /// _retryCount, so each call gets its own retries.
         /// </summary>
         private string doWebPost(string url) {
             string data = "";
@@ -171,8 +171,8 @@ namespace A {
                         data = VU.B(responseReader.ReadToEnd());
                     }
                 } catch (WebException webex) {
-                    // Appends the status to _httpURL on every failure, so after retries the
-                    // reported URL carries one suffix per attempt.
+                    // Appends the status to _httpURL; each retry starts again from url, so the
+                    // reported URL carries the last attempt's status.
                     _httpURL = _httpURL + LE.B(ZD.B(10875), (object)(int)webex.Status);
                     int statusCode = (int)webex.Status;
                     if (statusCode <= AE.C(4756)) {
@@ -215,8 +215,8 @@ namespace A {
                         }
                     }
 
-                    // When this limit is reached, httpError escapes into the outer catch and is
-                    // rewrapped with a generic code, keeping only its message.
+                    // When this limit is reached, httpError passes the outer catch with its
+                    // own code.
                     if (_retryCount < AE.C(4824)) {
                         TU.B(AE.C(4828));
                         _retryCount += AE.C(4832);
@@ -224,6 +224,8 @@ namespace A {
                     }
                     throw httpError;
                 }
+            } catch (BB) {
+                throw;
             } catch (Exception e) {
                 throw new BB("", (AB)AE.C(4836), e.Message, _httpURL, AE.C(4840));
             } finally {
@@ -270,8 +272,7 @@ namespace A {
                         hr = (AB)AE.C(4872);
                         break;
                 }
-                // Concatenating buffer inserts the array's type name, not its contents.
-                throw new BB(ZD.B(1237), hr, ZD.B(11103) + buffer + ZD.B(11114), _httpURL, (int)ex.Status);
+                throw new BB(ZD.B(1237), hr, ZD.B(11103) + Encoding.ASCII.GetString(buffer) + ZD.B(11114), _httpURL, (int)ex.Status);
             } catch (Exception) {
                 throw new BB(ZD.B(1237), (AB)AE.C(4876), "", _httpURL, AE.C(4880));
             } finally {
@@ -317,6 +318,7 @@ namespace A {
         /// </summary>
         public string doHTTPPost(string url, Dictionary<string, string> headers) {
             _httpHeaders = headers;
+            _retryCount = 0;
 
             string data = doWebPost(url);
             
@@ -324,15 +326,15 @@ namespace A {
         }
 
         /// <summary>
-        /// Adds each entry to the existing fields, so calling this twice on one instance with the
-        /// same key throws. It logs the URL and fields before sending, and the response is
-        /// discarded.
+        /// Adds each entry to the existing fields, replacing a field of the same name, so one
+        /// instance can send the same fields again. It logs the URL and fields before sending, and
+        /// the response is discarded.
         /// </summary>
         public void doHTTPRequest(string url, Dictionary<string, string> headers) {
             string sHTTPHeaders = "";
             if (headers != null) {
                 foreach (KeyValuePair<string, string> kvp in headers) {
-                    addHTTPHeader(kvp.Key, kvp.Value);
+                    _httpHeaders[kvp.Key] = kvp.Value;
                     sHTTPHeaders += BJ.B(ZD.B(11121), kvp.Key, kvp.Value);
                 }
             }

@@ -51,8 +51,8 @@ namespace A.Tests {
         [Fact]
         public void HttpServerIsReadThroughDD() {
             TcpListener server = Loopback.Listen();
+            // No handler is subscribed: the connection's events must still pass.
             ServerMutex mutex = new ServerMutex("c920://127.0.0.1:" + server.Port() + "/channel");
-            mutex.ConnectionChanged += (sender, e) => { };
 
             mutex.Start();
             using (TcpClient client = server.AcceptTcpClient()) {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Diagnostics;
 using System.Net;
@@ -33,6 +34,21 @@ namespace A.Tests {
         }
 
         [Fact]
+        public void OneClientSendsTheSameFieldsAgain() {
+            ZC.Log = new F(Path.GetTempFileName());
+            YC client = new YC();
+            TcpListener listener = Loopback.Listen();
+            foreach (string value in new[] { "one", "two" }) {
+                var request = Loopback.AnswerOne(listener);
+
+                client.doHTTPRequest("http://127.0.0.1:" + listener.Port() + "/upload", new Dictionary<string, string> { { "log", value } });
+
+                Assert.StartsWith(ZD.B(11094) + " /upload", request.Within());
+            }
+            listener.Stop();
+        }
+
+        [Fact]
         public void RefusedPostIsRetriedThenThrowsBB() {
             TcpListener closed = Loopback.Listen();
             int port = closed.Port();
@@ -42,7 +58,7 @@ namespace A.Tests {
 
             BB error = Assert.Throws<BB>(() => new YC().doHTTPPost("http://127.0.0.1:" + port + "/report"));
 
-            Assert.Equal((int)AB.PostFailed, error.J);
+            Assert.Equal((int)AB.ConnectFailed, error.J);
             Assert.Contains(LE.B(ZD.B(10875), (int)WebExceptionStatus.ConnectFailure), error.I());
             // Three retries, each after a wait of a second.
             Assert.True(clock.ElapsedMilliseconds >= 3000, clock.ElapsedMilliseconds + " ms");
