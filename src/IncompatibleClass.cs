@@ -58,16 +58,16 @@ namespace A {
             parts[AE.C(4616)] = ZD.B(10606);
             parts[AE.C(4620)] = name;
             parts[AE.C(4624)] = ZD.B(357);
-            string result = YJ.B(parts);
+            string result = string.Concat(parts);
             if (incompatibles != null) {
                 string ids = "";
                 int[] list = incompatibles;
                 for (int i = AE.C(4628); i < list.Length; i += AE.C(4632)) {
                     int item = list[i];
-                    ids = CD.D(ids, TK.B(ref item), ZD.B(3581));
+                    ids = string.Concat(ids, item.ToString(), ZD.B(3581));
                 }
-                if (OE.B(ids) > AE.C(4636)) {
-                    result = UJ.B(result, ZD.B(10623), ids, ZD.B(357));
+                if (ids.Length > AE.C(4636)) {
+                    result = string.Concat(result, ZD.B(10623), ids, ZD.B(357));
                 }
             }
             return result;

@@ -80,7 +80,7 @@ namespace A {
 
             public bool StatusEquals(string value)
             {
-                bool result = ZE.B(AF.B(this.connection.UB), AF.B(value));
+                bool result = string.Equals(this.connection.UB.ToString(), value.ToString());
                 return result;
             }
 
@@ -94,16 +94,16 @@ namespace A {
             {
                 try
                 {
-                    Thread thread = OT.B(new ThreadStart(this.Connect));
-                    NT.B(thread);
+                    Thread thread = new Thread(new ThreadStart(this.Connect));
+                    thread.Start();
                 }
                 catch (Exception e)
                 {
-                    if (R.A(MT.B(e), OG.B(typeof(GB).TypeHandle)))
+                    if (e.GetType() == typeof(GB))
                     {
                         throw;
                     }
-                    throw new GB("", this.servers[this.serverIndex], AE.C(4496), (V)AE.C(4500), YE.B(e));
+                    throw new GB("", this.servers[this.serverIndex], AE.C(4496), (V)AE.C(4500), e.Message);
                 }
             }
 
@@ -121,19 +121,19 @@ namespace A {
                     uri = this.servers[this.serverIndex];
 
                     //Détection du protocole et mise en place du channel
-                    Uri url = XM.B(uri);
-                    string scheme = PI.B(url);
-                    if (scheme != null && MF.B(scheme, ZD.B(742)))
+                    Uri url = new Uri(uri);
+                    string scheme = url.Scheme;
+                    if (scheme != null && string.Equals(scheme, ZD.B(742)))
                     {
                         this.channelType = (TC)AE.C(4504);
                         this.connection = new N(url);
                     }
-                    else if (scheme != null && MF.B(scheme, ZD.B(10528)))
+                    else if (scheme != null && string.Equals(scheme, ZD.B(10528)))
                     {
                         this.channelType = (TC)AE.C(4508);
                         this.connection = new DD(url);
                     }
-                    else if (scheme != null && MF.B(scheme, ZD.B(10537)))
+                    else if (scheme != null && string.Equals(scheme, ZD.B(10537)))
                     {
                         this.channelType = (TC)AE.C(4508);
                         this.connection = new DD(url);

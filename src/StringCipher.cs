@@ -1,100 +1,102 @@
 namespace A {
+    using System;
     using System.Security.Cryptography;
     using System.IO;
+    using System.Text;
 
     public class StringCipher {
-        private static readonly byte[] Salt = AI.B(HJ.B(), ZD.B(10719));
+        private static readonly byte[] Salt = Encoding.Unicode.GetBytes(ZD.B(10719));
 
         public StringCipher() {
         }
 
         public static string Encrypt(string plainText, string password) {
-            if (EU.B(plainText)) {
-                throw DU.B(ZD.B(10654));
+            if (string.IsNullOrEmpty(plainText)) {
+                throw new ArgumentNullException(ZD.B(10654));
             }
-            if (EU.B(password)) {
-                throw DU.B(ZD.B(10673));
+            if (string.IsNullOrEmpty(password)) {
+                throw new ArgumentNullException(ZD.B(10673));
             }
             string result;
             RijndaelManaged cipher = null;
             try {
-                Rfc2898DeriveBytes keyDerivation = CU.B(password, StringCipher.Salt);
-                cipher = BU.B();
-                ZT.B(cipher, XT.B(keyDerivation, AU.B(cipher) / AE.C(4640)));
-                WT.B(cipher, XT.B(keyDerivation, YT.B(cipher) / AE.C(4644)));
-                ICryptoTransform transform = TT.B(cipher, VT.B(cipher), UT.B(cipher));
-                MemoryStream memory = UE.B();
+                Rfc2898DeriveBytes keyDerivation = new Rfc2898DeriveBytes(password, StringCipher.Salt);
+                cipher = new RijndaelManaged();
+                cipher.Key = keyDerivation.GetBytes(cipher.KeySize / AE.C(4640));
+                cipher.IV = keyDerivation.GetBytes(cipher.BlockSize / AE.C(4644));
+                ICryptoTransform transform = cipher.CreateEncryptor(cipher.Key, cipher.IV);
+                MemoryStream memory = new MemoryStream();
                 try {
-                    CryptoStream crypto = ST.B(memory, transform, (CryptoStreamMode)AE.C(4648));
+                    CryptoStream crypto = new CryptoStream(memory, transform, (CryptoStreamMode)AE.C(4648));
                     try {
-                        StreamWriter writer = RT.B(crypto);
+                        StreamWriter writer = new StreamWriter(crypto);
                         try {
-                            QT.B(writer, plainText);
+                            writer.Write(plainText);
                         } finally {
                             if (writer != null) {
-                                IF.B(writer);
+                                writer.Dispose();
                             }
                         }
                     } finally {
                         if (crypto != null) {
-                            IF.B(crypto);
+                            crypto.Dispose();
                         }
                     }
-                    result = JK.B(WE.B(memory));
+                    result = Convert.ToBase64String(memory.ToArray());
                 } finally {
                     if (memory != null) {
-                        IF.B(memory);
+                        memory.Dispose();
                     }
                 }
             } finally {
                 if (cipher != null) {
-                    PT.B(cipher);
+                    cipher.Clear();
                 }
             }
             return result;
         }
 
         public static string Decrypt(string cipherText, string password) {
-            if (EU.B(cipherText)) {
-                throw DU.B(ZD.B(10698));
+            if (string.IsNullOrEmpty(cipherText)) {
+                throw new ArgumentNullException(ZD.B(10698));
             }
-            if (EU.B(password)) {
-                throw DU.B(ZD.B(10673));
+            if (string.IsNullOrEmpty(password)) {
+                throw new ArgumentNullException(ZD.B(10673));
             }
             RijndaelManaged cipher = null;
             string result;
             try {
-                Rfc2898DeriveBytes keyDerivation = CU.B(password, StringCipher.Salt);
-                cipher = BU.B();
-                ZT.B(cipher, XT.B(keyDerivation, AU.B(cipher) / AE.C(4652)));
-                WT.B(cipher, XT.B(keyDerivation, YT.B(cipher) / AE.C(4656)));
-                ICryptoTransform transform = GU.B(cipher, VT.B(cipher), UT.B(cipher));
-                byte[] data = HH.B(cipherText);
-                MemoryStream memory = MK.B(data);
+                Rfc2898DeriveBytes keyDerivation = new Rfc2898DeriveBytes(password, StringCipher.Salt);
+                cipher = new RijndaelManaged();
+                cipher.Key = keyDerivation.GetBytes(cipher.KeySize / AE.C(4652));
+                cipher.IV = keyDerivation.GetBytes(cipher.BlockSize / AE.C(4656));
+                ICryptoTransform transform = cipher.CreateDecryptor(cipher.Key, cipher.IV);
+                byte[] data = Convert.FromBase64String(cipherText);
+                MemoryStream memory = new MemoryStream(data);
                 try {
-                    CryptoStream crypto = ST.B(memory, transform, (CryptoStreamMode)AE.C(4660));
+                    CryptoStream crypto = new CryptoStream(memory, transform, (CryptoStreamMode)AE.C(4660));
                     try {
-                        StreamReader reader = FU.B(crypto);
+                        StreamReader reader = new StreamReader(crypto);
                         try {
-                            result = NM.B(reader);
+                            result = reader.ReadToEnd();
                         } finally {
                             if (reader != null) {
-                                IF.B(reader);
+                                reader.Dispose();
                             }
                         }
                     } finally {
                         if (crypto != null) {
-                            IF.B(crypto);
+                            crypto.Dispose();
                         }
                     }
                 } finally {
                     if (memory != null) {
-                        IF.B(memory);
+                        memory.Dispose();
                     }
                 }
             } finally {
                 if (cipher != null) {
-                    PT.B(cipher);
+                    cipher.Clear();
                 }
             }
             return result;

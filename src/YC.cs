@@ -3,6 +3,7 @@ namespace A {
     using System.IO;
     using System.Net;
     using System.Text;
+    using System.Threading;
     using System.Collections.Generic;
     using System.Runtime.InteropServices;
 
@@ -55,7 +56,7 @@ namespace A {
             get {
                 string sWindowsVersion = FC.A();
                 if (sWindowsVersion.Length > 25) {
-                    sWindowsVersion = LE.B(ZD.B(10748), sWindowsVersion);
+                    sWindowsVersion = string.Format(ZD.B(10748), sWindowsVersion);
                 }
                 string sFormat = ZD.B(10765);
                 object[] userAgentValues = new object[5];
@@ -64,7 +65,7 @@ namespace A {
                 userAgentValues[2] = FC.D();
                 userAgentValues[3] = FC.A(false);
                 userAgentValues[4] = sWindowsVersion;
-                string sUserAgent = MP.B(sFormat, userAgentValues);
+                string sUserAgent = string.Format(sFormat, userAgentValues);
                 return sUserAgent;
             }
         }
@@ -81,8 +82,8 @@ namespace A {
 
         /// <summary>
         /// Builds the query suffix. Only the first field gets the leading marker, the rest get the
-        /// separator, and each value passes through YM.B. With no fields it returns an empty
-        /// string, so the URL is left unchanged.
+        /// separator, and each value passes through WebUtility.UrlEncode. With no fields it returns an
+        /// empty string, so the URL is left unchanged.
         /// </summary>
         private string returnPostData() {
             StringBuilder sbReturnHTTPData = new StringBuilder();
@@ -96,15 +97,15 @@ namespace A {
                     } else {
                         sbReturnHTTPData.Append(ZD.B(10835));
                     }
-                    sbReturnHTTPData.AppendFormat(ZD.B(10838), kvp.Key, YM.B(kvp.Value));
+                    sbReturnHTTPData.AppendFormat(ZD.B(10838), kvp.Key, WebUtility.UrlEncode(kvp.Value));
                 }
             }
             return sbReturnHTTPData.ToString();
         }
         /// <summary>
         /// Same key and value layout as returnPostData but with no leading marker, encoded as ASCII
-        /// for the request body. Characters outside ASCII become '?', so values depend on YM.B to
-        /// make them ASCII-safe.
+        /// for the request body. Characters outside ASCII become '?', so values depend on
+        /// WebUtility.UrlEncode to make them ASCII-safe.
         /// </summary>
         private Byte[] returnPostDataBytes() {
             StringBuilder sbReturnHTTPData = new StringBuilder();
@@ -117,7 +118,7 @@ namespace A {
                     } else {
                         bAppendSeparator = true;
                     }
-                    sbReturnHTTPData.AppendFormat(ZD.B(10838), kvp.Key, YM.B(kvp.Value));
+                    sbReturnHTTPData.AppendFormat(ZD.B(10838), kvp.Key, WebUtility.UrlEncode(kvp.Value));
                 }
             }
             return Encoding.ASCII.GetBytes(sbReturnHTTPData.ToString());
@@ -138,7 +139,7 @@ namespace A {
                 hRequest.Timeout = 30000;
                 // The cast assumes an http or https URL. Any other scheme throws here and ends up
                 // in the general catch below.
-                QU.B((HttpWebRequest)hRequest, appendUserAgentStrings);
+                ((HttpWebRequest)hRequest).UserAgent = appendUserAgentStrings;
 
                 hRequest.Headers.Add((HttpRequestHeader)AE.C(4732), FC.F());
             } catch (UriFormatException) {
@@ -168,12 +169,12 @@ namespace A {
                     WebResponse hResponse = hRequest.GetResponse();
                     if (hResponse != null) {
                         responseReader = new StreamReader(hResponse.GetResponseStream());
-                        data = VU.B(responseReader.ReadToEnd());
+                        data = responseReader.ReadToEnd();
                     }
                 } catch (WebException webex) {
                     // Appends the status to _httpURL; each retry starts again from url, so the
                     // reported URL carries the last attempt's status.
-                    _httpURL = _httpURL + LE.B(ZD.B(10875), (object)(int)webex.Status);
+                    _httpURL = _httpURL + string.Format(ZD.B(10875), (int)webex.Status);
                     int statusCode = (int)webex.Status;
                     if (statusCode <= AE.C(4756)) {
                         if (statusCode == AE.C(4760)) {
@@ -218,7 +219,7 @@ namespace A {
                     // When this limit is reached, httpError passes the outer catch with its
                     // own code.
                     if (_retryCount < AE.C(4824)) {
-                        TU.B(AE.C(4828));
+                        Thread.Sleep(AE.C(4828));
                         _retryCount += AE.C(4832);
                         return doWebPost(url);
                     }
@@ -284,7 +285,7 @@ namespace A {
                 hResponse = hRequest.GetResponse();
                 if (hResponse != null) {
                     responseReader = new StreamReader(hResponse.GetResponseStream());
-                    data = VU.B(responseReader.ReadToEnd());
+                    data = responseReader.ReadToEnd();
                 }
             } catch (WebException ex) {
                 throw new BB(ZD.B(1237), (AB)AE.C(4884), "", _httpURL, (int)ex.Status);
@@ -335,17 +336,17 @@ namespace A {
             if (headers != null) {
                 foreach (KeyValuePair<string, string> kvp in headers) {
                     _httpHeaders[kvp.Key] = kvp.Value;
-                    sHTTPHeaders += BJ.B(ZD.B(11121), kvp.Key, kvp.Value);
+                    sHTTPHeaders += string.Format(ZD.B(11121), kvp.Key, kvp.Value);
                 }
             }
-            ZC.Log.C(BJ.B(ZD.B(11146), url, sHTTPHeaders));
+            ZC.Log.C(string.Format(ZD.B(11146), url, sHTTPHeaders));
             string dt = doWebRequest(url);
         }
 
         private string returnHTTPHeaderString2() {
             string sReturnHTTPData = "";
             foreach (KeyValuePair<string, string> kvp in _httpHeaders) {
-                sReturnHTTPData += VJ.B(kvp.Key, ZD.B(11199), kvp.Value) + ZD.B(1141);
+                sReturnHTTPData += string.Concat(kvp.Key, ZD.B(11199), kvp.Value) + ZD.B(1141);
             }
             return sReturnHTTPData;
         }

@@ -44,40 +44,40 @@ namespace A {
             string commandLine = "";
 
             if (args == null) {
-                PM.B(AE.C(4896));
+                Environment.Exit(AE.C(4896));
             } else {
                 // Arguments are scanned from last to first, so when a switch repeats, the earliest
                 // one wins. commandLine is rebuilt in reverse order.
                 int index = args.Length - 1;
                 while (index >= 0) {
-                    if (QF.B(args[index], ZD.B(11206))) {
-                        // CJ.B with 4 strips a switch prefix that is assumed to be four characters
+                    if (args[index].StartsWith(ZD.B(11206))) {
+                        // Substring(4) strips a switch prefix that is assumed to be four characters
                         // long.
-                        _productId = CJ.B(args[index], 4);
+                        _productId = args[index].Substring(4);
                     }
-                    if (QF.B(args[index], ZD.B(11211))) {
-                        _partnerId = CJ.B(args[index], 4);
+                    if (args[index].StartsWith(ZD.B(11211))) {
+                        _partnerId = args[index].Substring(4);
                     }
-                    if (QF.B(args[index], ZD.B(11216))) {
-                        _serverUrl = CJ.B(args[index], 4);
+                    if (args[index].StartsWith(ZD.B(11216))) {
+                        _serverUrl = args[index].Substring(4);
                     }
-                    if (QF.B(args[index], ZD.B(11221))) {
-                        _logUploadUrl = CJ.B(args[index], 4);
+                    if (args[index].StartsWith(ZD.B(11221))) {
+                        _logUploadUrl = args[index].Substring(4);
                     }
-                    if (QF.B(args[index], ZD.B(11226))) {
-                        _reportUrl = CJ.B(args[index], 4);
+                    if (args[index].StartsWith(ZD.B(11226))) {
+                        _reportUrl = args[index].Substring(4);
                     }
-                    if (QF.B(args[index], ZD.B(11231))) {
+                    if (args[index].StartsWith(ZD.B(11231))) {
                         _optionFlag = true;
                     }
-                    if (QF.B(args[index], ZD.B(11238))) {
-                        _extraOption = CJ.B(args[index], 4);
+                    if (args[index].StartsWith(ZD.B(11238))) {
+                        _extraOption = args[index].Substring(4);
                     }
-                    if (QF.B(args[index], ZD.B(11243))) {
-                        _logFile = CJ.B(args[index], 4);
+                    if (args[index].StartsWith(ZD.B(11243))) {
+                        _logFile = args[index].Substring(4);
                     }
-                    if (QF.B(args[index], ZD.B(11248))) {
-                        _configId = CJ.B(args[index], 4);
+                    if (args[index].StartsWith(ZD.B(11248))) {
+                        _configId = args[index].Substring(4);
                     }
                     commandLine = commandLine + args[index--] + ZD.B(1141);
                 }
@@ -86,18 +86,18 @@ namespace A {
             // the process exits with its own code.
             if (0 == _productId.Length) {
                 if (0 == _configId.Length) {
-                    PM.B(AE.C(4948));
+                    Environment.Exit(AE.C(4948));
                 }
             }
             if (0 == _partnerId.Length && 0 == _configId.Length) {
-                PM.B(AE.C(4952));
+                Environment.Exit(AE.C(4952));
             }
             if (0 == _serverUrl.Length) {
                 _serverUrl = ZD.B(11253);
             }
             // Adds the scheme prefix only when it is missing, so a URL that already has it is left
             // alone.
-            if (!QF.B(_serverUrl, ZD.B(11304))) {
+            if (!_serverUrl.StartsWith(ZD.B(11304))) {
                 _serverUrl = ZD.B(11304) + _serverUrl;
             }
             string urlFormat = ZD.B(11319);
@@ -108,14 +108,14 @@ namespace A {
             urlParts[1] = ZD.B(11346);
             urlParts[2] = _partnerId;
             urlParts[3] = _productId;
-            string baseUrl = MP.B(urlFormat, urlParts);
+            string baseUrl = string.Format(urlFormat, urlParts);
             // Report and upload URLs given explicitly take precedence; otherwise both are derived
             // from the same base URL.
             if (0 == _reportUrl.Length) {
-                _reportUrl = LE.B(ZD.B(11369), baseUrl);
+                _reportUrl = string.Format(ZD.B(11369), baseUrl);
             }
             if (0 == _logUploadUrl.Length) {
-                _logUploadUrl = LE.B(ZD.B(11390), baseUrl);
+                _logUploadUrl = string.Format(ZD.B(11390), baseUrl);
             }
             _messageTable = new BD();
             // The log has to exist before the form runs, because HandleError and the catch blocks
@@ -130,7 +130,7 @@ namespace A {
                 // that errors inside the form loop are caught.
                 Application.ThreadException += new ThreadExceptionEventHandler(OnThreadException);
                 Application.Run(_mainForm);
-                PM.B(AE.C(4980));
+                Environment.Exit(AE.C(4980));
             } catch (P error) {
                 HandleError(error.J.ToString(), error.Message, error);
                 try {
@@ -139,14 +139,14 @@ namespace A {
                     KD.I(_logUploadUrl, _optionFlag);
                 } catch (Exception) {
                 }
-                PM.B(AE.C(4984));
+                Environment.Exit(AE.C(4984));
             } catch (Exception ex) {
                 MessageBox.Show(ex.Message + ZD.B(357), ZD.B(11409), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 try {
                     KD.I(AE.C(4996), CD.E(ex.Message));
                     KD.I(_logUploadUrl, _optionFlag);
                 } catch { }
-                PM.B(AE.C(5000));
+                Environment.Exit(AE.C(5000));
             }
         }
         /// <summary>
@@ -158,7 +158,7 @@ namespace A {
                 HandleError(error.J.ToString(), error.Message, error);
                 return;
             }
-            HandleError(e.Exception.Message, UO.B(e.Exception), e.Exception);
+            HandleError(e.Exception.Message, e.Exception.StackTrace, e.Exception);
         }
 
         /// <summary>
@@ -275,7 +275,7 @@ namespace A {
                 if (0 == error.L.Length) {
                     error.L = _productId;
                 }
-                KD.I(error.J, error.L, _reportUrl, error.I(), VJ.B(error.Message, ZD.B(357), UO.B(error)));
+                KD.I(error.J, error.L, _reportUrl, error.I(), string.Concat(error.Message, ZD.B(357), error.StackTrace));
                 object[] logParts = new object[6];
                 logParts[0] = ZD.B(11819);
                 logParts[1] = error.J;
@@ -283,17 +283,17 @@ namespace A {
                 logParts[3] = error.I();
                 logParts[4] = ZD.B(11853);
                 logParts[5] = error.Message;
-                logText = YJ.B(logParts);
+                logText = string.Concat(logParts);
             } else {
-                KD.I(AE.C(5060), KC.EB, _reportUrl, exception.Message, UO.B(exception));
+                KD.I(AE.C(5060), KC.EB, _reportUrl, exception.Message, exception.StackTrace);
                 message = _messageTable.GetMessage(ZD.B(11796));
                 string[] logParts = new string[5];
                 logParts[0] = ZD.B(11876);
                 logParts[1] = exception.Message;
                 logParts[2] = ZD.B(11899);
-                logParts[3] = UO.B(exception);
+                logParts[3] = exception.StackTrace;
                 logParts[4] = ZD.B(357);
-                logText = SK.B(logParts);
+                logText = string.Concat(logParts);
             }
             Log.C(logText);
             Log.C(ZD.B(11918) + message);
@@ -302,7 +302,7 @@ namespace A {
             } catch (Exception) {
             }
             DialogResult result = MessageBox.Show(message, ZD.B(2519), MessageBoxButtons.OK, MessageBoxIcon.Hand);
-            PM.B(AE.C(5100));
+            Environment.Exit(AE.C(5100));
         }
     }
 }

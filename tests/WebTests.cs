@@ -59,7 +59,7 @@ namespace A.Tests {
             BB error = Assert.Throws<BB>(() => new YC().doHTTPPost("http://127.0.0.1:" + port + "/report"));
 
             Assert.Equal((int)AB.ConnectFailed, error.J);
-            Assert.Contains(LE.B(ZD.B(10875), (int)WebExceptionStatus.ConnectFailure), error.I());
+            Assert.Contains(string.Format(ZD.B(10875), (int)WebExceptionStatus.ConnectFailure), error.I());
             // Three retries, each after a wait of a second.
             Assert.True(clock.ElapsedMilliseconds >= 3000, clock.ElapsedMilliseconds + " ms");
         }

@@ -1,0 +1,5 @@
+namespace A {
+    internal static class CD {
+        public static string E(string text) { return text; }
+    }
+}
