@@ -80,8 +80,7 @@ namespace A {
 
             public bool StatusEquals(string value)
             {
-                bool result = string.Equals(this.connection.UB.ToString(), value.ToString());
-                return result;
+                return string.Equals(this.connection.UB.ToString(), value.ToString());
             }
 
             private void Initialize(string[] servers)

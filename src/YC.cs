@@ -65,8 +65,7 @@ namespace A {
                 userAgentValues[2] = FC.D();
                 userAgentValues[3] = FC.A(false);
                 userAgentValues[4] = sWindowsVersion;
-                string sUserAgent = string.Format(sFormat, userAgentValues);
-                return sUserAgent;
+                return string.Format(sFormat, userAgentValues);
             }
         }
         /// <summary>
@@ -77,7 +76,7 @@ namespace A {
         private void initialize(string userAgent) {
             _httpRequestContent = userAgent;
             _httpHeaders = new Dictionary<string, string>();
-            int nResult = UrlMkSetSessionOption(URLMON_OPTION_USERAGENT, appendUserAgentStrings, appendUserAgentStrings.Length, AE.C(4700));
+            UrlMkSetSessionOption(URLMON_OPTION_USERAGENT, appendUserAgentStrings, appendUserAgentStrings.Length, AE.C(4700));
         }
 
         /// <summary>
@@ -158,8 +157,6 @@ namespace A {
             string data = "";
             AB hr = (AB)AE.C(4752);
             StreamReader responseReader = null;
-            string postData = returnPostData();
-            // The query is built a second time here, and postData above goes unused.
             WebRequest hRequest = createWebRequest(url + returnPostData());
 
             try {
@@ -321,9 +318,7 @@ namespace A {
             _httpHeaders = headers;
             _retryCount = 0;
 
-            string data = doWebPost(url);
-            
-            return data;
+            return doWebPost(url);
         }
 
         /// <summary>
@@ -340,7 +335,7 @@ namespace A {
                 }
             }
             ZC.Log.C(string.Format(ZD.B(11146), url, sHTTPHeaders));
-            string dt = doWebRequest(url);
+            doWebRequest(url);
         }
 
         private string returnHTTPHeaderString2() {

@@ -301,7 +301,7 @@ namespace A {
                 KD.I(_logUploadUrl, _optionFlag);
             } catch (Exception) {
             }
-            DialogResult result = MessageBox.Show(message, ZD.B(2519), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            MessageBox.Show(message, ZD.B(2519), MessageBoxButtons.OK, MessageBoxIcon.Hand);
             Environment.Exit(AE.C(5100));
         }
     }
