@@ -12,8 +12,8 @@ namespace A {
         /// Created lazily on first use and not locked. A race between threads at worst builds a
         /// second manager.
         /// </summary>
-        private static ResourceManager A;
-        private static CultureInfo B;
+        private static ResourceManager resourceMan;
+        private static CultureInfo resourceCulture;
 
         internal AD() {
         }
@@ -21,21 +21,20 @@ namespace A {
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         internal static ResourceManager ResourceManager {
             get {
-                if (null == A) {
-                    ResourceManager base2 = new ResourceManager(ZD.B(11923), typeof(AD).Assembly);
-                    A = base2;
+                if (null == resourceMan) {
+                    resourceMan = new ResourceManager(ZD.B(11923), typeof(AD).Assembly);
                 }
-                return A;
+                return resourceMan;
             }
         }
 
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         internal static CultureInfo Culture {
             get {
-                return B;
+                return resourceCulture;
             }
             set {
-                B = value;
+                resourceCulture = value;
             }
         }
 
@@ -44,8 +43,7 @@ namespace A {
         /// </summary>
         internal static Icon ApplicationIcon {
             get {
-                object obj2 = ResourceManager.GetObject(ZD.B(11932), B);
-                return (Icon)obj2;
+                return (Icon)ResourceManager.GetObject(ZD.B(11932), resourceCulture);
             }
         }
     }

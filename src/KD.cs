@@ -30,7 +30,7 @@ namespace A {
 
         public static void I(string url, bool flag) {
             Dictionary<string, string> fields = new Dictionary<string, string>();
-            fields.Add("log", File.ReadAllText(ZC.Log.A));
+            fields.Add("log", File.ReadAllText(ZC.Log.FileName));
             fields.Add("flag", flag.ToString());
             new YC().doHTTPRequest(url, fields);
         }

@@ -29,7 +29,7 @@ namespace A.Tests {
             KD.I("http://127.0.0.1:" + listener.Port() + "/upload", true);
 
             Assert.Equal(ZD.B(11094) + " /upload HTTP/1.1\n" + ZD.B(10838) + ZD.B(10835) + ZD.B(10838), request.Within());
-            Assert.Equal(2, File.ReadAllLines(ZC.Log.A).Length);
+            Assert.Equal(2, File.ReadAllLines(ZC.Log.FileName).Length);
             listener.Stop();
         }
 
