@@ -89,7 +89,7 @@ namespace A {
                 case 4820:
                     return (int)AB.ConnectionClosed;
                 case 4824:
-                    return 3; // YC.MAXIMUM_TRIES_ALLOWED
+                    return YC.MAXIMUM_TRIES_ALLOWED;
                 case 4828:
                     return 1000;
                 case 4832:

@@ -21,7 +21,7 @@ namespace A {
         #endregion
 
         #region Private Variables
-        private const int MAXIMUM_TRIES_ALLOWED = 3;
+        internal const int MAXIMUM_TRIES_ALLOWED = 3;
         private const bool PROXY_SETTING = false;
 
         private int _retryCount;
